@@ -13,8 +13,9 @@ public class SplashScreen : MonoBehaviour
 	public Texture LoadingScreen;
 	public AudioClip NewMusic;
 
-	void OnAwake()
+	void Awake()
 	{
+		instance = this;
 		GameObject MainMusic;
 		MainMusic = GameObject.FindWithTag("Ambianta");
 		MainMusic.audio.clip = NewMusic;
