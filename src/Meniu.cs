@@ -544,6 +544,10 @@ public class Meniu : MonoBehaviour
 										PlayerPrefs.SetInt ("COLOR", culoare);
 										PlayerPrefs.SetInt ("MASS", masa);
 										PlayerPrefs.SetInt ("SIZE", size);
+										// The bought tiers are marked owned.
+										PlayerPrefs.SetInt ("COLOR" + culoare, 1);
+										PlayerPrefs.SetInt ("MASS" + masa, 1);
+										PlayerPrefs.SetInt ("SIZE" + size, 1);
 										PlayerPrefs.SetInt ("COINS", PlayerPrefs.GetInt ("COINS") - cost);
 										(GameObject.FindWithTag ("CoinsText").GetComponent (typeof(TextMesh)) as TextMesh).text = PlayerPrefs.GetInt ("COINS").ToString ();
 										PlayerPrefs.Save ();
