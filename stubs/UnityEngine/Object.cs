@@ -209,7 +209,9 @@ namespace UnityEngine
 
 		static float Wrap (float angle) {
 			angle %= 360;
-			return angle < 0 ? angle + 360 : angle;
+			if (angle < 0)
+				angle += 360;
+			return angle == 0 ? 0 : angle;
 		}
 	}
 }

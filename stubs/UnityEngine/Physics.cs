@@ -117,7 +117,7 @@ namespace UnityEngine
 						continue;
 					foreach (Rigidbody body in new[] { a.rigidbody, b.rigidbody })
 						if (body != null)
-							body.velocity = body.velocity * -1;
+							body.velocity = new Vector3 () - body.velocity;
 					a.gameObject.SendMessage ("OnCollisionEnter", new Collision { collider = b });
 					b.gameObject.SendMessage ("OnCollisionEnter", new Collision { collider = a });
 				}
