@@ -110,8 +110,9 @@ static class Scenes {
 		GameObject explosion = Make ("Explosion", "Untagged", new Vector3 (0, 0, 0));
 		explosion.SetActive (false);
 		AudioClip distrus = Clip ("Distrus");
-		for (int i = 1; i <= 4; i++) {
-			GameObject crate = Box ("Crate" + i, "Untagged", new Vector3 (i < 4 ? 0 : 12, 1, i < 4 ? 3 * i - 3 : 15), one);
+		Vector3[] crates = { new Vector3 (0, 1, 0), new Vector3 (0, 1, 3), new Vector3 (0, 1, 6), new Vector3 (12, 1, 15) };
+		for (int i = 1; i <= crates.Length; i++) {
+			GameObject crate = Box ("Crate" + i, "Untagged", crates[i - 1], one);
 			crate.AddComponent<Renderer> ();
 			crate.AddComponent<Rigidbody> ();
 			MetalCrate script = crate.AddComponent<MetalCrate> ();
