@@ -1,16 +1,16 @@
 using UnityEngine;
 using Xunit;
 
-// One test a job (J1-J21 of DESIGN.md), through the host's scenes and commands.
+// One test a job, through the host's scenes and commands.
 public class Jobs : Game {
 	[Fact]
-	public void J01_SplashShowsItsTextureSwitchesTheMusicAndLoadsTheMenu () {
+	public void SplashShowsItsTextureSwitchesTheMusicAndLoadsTheMenu () {
 		Assert.Equal (new[] { "scene 0", "music NewMusic", "texture LoadingScreen", "scene 1" }, Start ());
 		Assert.NotNull (SplashScreen.GetInstance ());
 	}
 
 	[Fact]
-	public void J02_TheFirstMusicObjectSurvivesSceneLoadsAndCopiesGo () {
+	public void TheFirstMusicObjectSurvivesSceneLoadsAndCopiesGo () {
 		Start ();
 		Level (2);
 		Assert.Single (Object.FindObjectsOfType (typeof (admob)));
@@ -18,7 +18,7 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J03_MenuStartShowsTheSavedProgressAndBall () {
+	public void MenuStartShowsTheSavedProgressAndBall () {
 		Start (("COINS", 25), ("SCORE", 150), ("MUZICA", 1), ("SUNET", 1), ("LEVEL2", 1),
 			("COLOR0", 1), ("COLOR", 2), ("SIZE1", 1), ("SIZE", 3));
 		Assert.Equal ("25", Text ("CoinsText"));
@@ -33,7 +33,7 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J04_PlaySwingsTheCameraToTheLevelButtons () {
+	public void PlaySwingsTheCameraToTheLevelButtons () {
 		Start ();
 		Run ("click Play", "wait 150");
 		Assert.Equal (10, (int)Yaw ());
@@ -42,7 +42,7 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J05_LevelButtonsLoadTheirScenes () {
+	public void LevelButtonsLoadTheirScenes () {
 		Start ();
 		Assert.Contains ("scene 2", Run ("click Play", "wait 150", "click 1"));
 		Start (("SCORE", 2000), ("LEVEL2.3", 1));
@@ -51,7 +51,7 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J06_TheShopPricesAndSellsTheNextColour () {
+	public void TheShopPricesAndSellsTheNextColour () {
 		Start ();
 		Run ("click Customize", "wait 140", "click DreaptaCuloare");
 		Assert.Equal (Color.magenta, Find ("Ball").renderer.material.color);
@@ -65,7 +65,7 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J07_TheMusicSwitchPlaysAndStopsTheMusic () {
+	public void TheMusicSwitchPlaysAndStopsTheMusic () {
 		Start ();
 		Assert.Equal (new[] { "music NewMusic" }, Run ("click Muzica"));
 		Assert.Equal ("muzica_on", Find ("Muzica").renderer.material.mainTexture.name);
@@ -74,7 +74,7 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J08_TheSoundSwitchTurnsTheButtonSoundOn () {
+	public void TheSoundSwitchTurnsTheButtonSoundOn () {
 		Start ();
 		Assert.Empty (Run ("click Customize", "click Sunet"));
 		Assert.Equal ("sunet_on", Find ("Sunet").renderer.material.mainTexture.name);
@@ -82,7 +82,7 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J09_TheSpaceViewAndItsBackChain () {
+	public void TheSpaceViewAndItsBackChain () {
 		Start ();
 		Run ("click SpaceButton", "wait 220");
 		Assert.Equal (278, (int)Yaw ());
@@ -95,7 +95,7 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J10_BackReturnsOrQuits () {
+	public void BackReturnsOrQuits () {
 		Start ();
 		Run ("click Play", "wait 150", "click 10 10", "wait 150");
 		Assert.Equal (330, (int)Yaw ());
@@ -105,13 +105,13 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J11_FacebookOpensThePage () {
+	public void FacebookOpensThePage () {
 		Start ();
 		Assert.Equal (new[] { "url https://www.facebook.com/pages/ExampleStudio/000000000000000" }, Run ("click Facebook"));
 	}
 
 	[Fact]
-	public void J12_ThePaddleCarriesTheBallAndLaunchesItOnRelease () {
+	public void ThePaddleCarriesTheBallAndLaunchesItOnRelease () {
 		Start ();
 		Level (2);
 		Run ("at 500 300", "down");
@@ -124,7 +124,7 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J13_CratesBreakOnTheThirdHitOrWhenLeavingTheArea () {
+	public void CratesBreakOnTheThirdHitOrWhenLeavingTheArea () {
 		Start (("SUNET", 1));
 		Level (2);
 		Assert.Equal (new[] { "sound Distrus" }, Run ("click 400 300", "wait 80"));
@@ -138,7 +138,7 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J14_TheLeftWallSendsTheBallLeft () {
+	public void TheLeftWallSendsTheBallLeft () {
 		Start ();
 		Level (2);
 		Run ("click Stanga", "wait 50");
@@ -146,7 +146,7 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J15_ClearingALevelSavesAndLoadsTheNext () {
+	public void ClearingALevelSavesAndLoadsTheNext () {
 		Start ();
 		Level (2);
 		Assert.Equal ("scene 3", Run ("click 400 300", "wait 700")[^1]);
@@ -155,7 +155,7 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J16_LosingEveryBallOffersMenuAndAgain () {
+	public void LosingEveryBallOffersMenuAndAgain () {
 		Start ();
 		Level (2);
 		for (int i = 0; i < 3; i++)
@@ -169,14 +169,14 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J17_EscapeInTheSecondSetBringsBackTheNormalMusic () {
+	public void EscapeInTheSecondSetBringsBackTheNormalMusic () {
 		Start ();
 		Level (17);
 		Assert.Equal (new[] { "music stopped", "music NewMusic", "scene 1" }, Run ("esc"));
 	}
 
 	[Fact]
-	public void J18_TheMenuLabelTurnsRedUnderThePointer () {
+	public void TheMenuLabelTurnsRedUnderThePointer () {
 		Start ();
 		Level (2);
 		for (int i = 0; i < 3; i++)
@@ -188,7 +188,7 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J19_TheIntroCameraRisesAndBacksAway () {
+	public void TheIntroCameraRisesAndBacksAway () {
 		Start ();
 		Level (2);
 		Run ("wait 100");
@@ -198,7 +198,7 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J20_TheLightFollowsTheBall () {
+	public void TheLightFollowsTheBall () {
 		Start ();
 		Level (2);
 		Run ("click 400 300", "wait 10");
@@ -207,7 +207,7 @@ public class Jobs : Game {
 	}
 
 	[Fact]
-	public void J21_SceneChangesGoThroughAutoFade () {
+	public void SceneChangesGoThroughAutoFade () {
 		Start ();
 		Assert.Equal (new[] { "scene 7" }, Level (7));
 		Object.Destroy (Find ("AutoFade"));
