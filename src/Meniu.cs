@@ -619,7 +619,7 @@ public class Meniu : MonoBehaviour
 								int inaltime = 1;
 								GameObject.FindWithTag ("Ball").rigidbody.transform.position = new Vector3 (GameObject.FindWithTag ("Ball").rigidbody.transform.position.x, 
                                    inaltime, 
-                                   GameObject.FindWithTag ("Ball").rigidbody.transform.position.z); ;
+                                   GameObject.FindWithTag ("Ball").rigidbody.transform.position.z);
 								GameObject.FindWithTag ("Ball").rigidbody.transform.localScale = new Vector3 (2, 2, 2);
 				
 						}
@@ -628,7 +628,7 @@ public class Meniu : MonoBehaviour
 								float inaltime = 1.25f;
 								GameObject.FindWithTag ("Ball").rigidbody.transform.position = new Vector3 (GameObject.FindWithTag ("Ball").rigidbody.transform.position.x, 
                                    inaltime, 
-                                   GameObject.FindWithTag ("Ball").rigidbody.transform.position.z); ;
+                                   GameObject.FindWithTag ("Ball").rigidbody.transform.position.z);
 								GameObject.FindWithTag ("Ball").rigidbody.transform.localScale = new Vector3 (2.5f, 2.5f, 2.5f);
 				
 						}
@@ -637,7 +637,7 @@ public class Meniu : MonoBehaviour
 								float inaltime = 1.5f;
 								GameObject.FindWithTag ("Ball").rigidbody.transform.position = new Vector3 (GameObject.FindWithTag ("Ball").rigidbody.transform.position.x, 
                                    inaltime, 
-                                   GameObject.FindWithTag ("Ball").rigidbody.transform.position.z); ;
+                                   GameObject.FindWithTag ("Ball").rigidbody.transform.position.z);
 								GameObject.FindWithTag ("Ball").rigidbody.transform.localScale = new Vector3 (3, 3, 3);
 				
 						}
@@ -646,7 +646,7 @@ public class Meniu : MonoBehaviour
 								float inaltime = 1.75f;
 								GameObject.FindWithTag ("Ball").rigidbody.transform.position = new Vector3 (GameObject.FindWithTag ("Ball").rigidbody.transform.position.x, 
                                    inaltime, 
-                                   GameObject.FindWithTag ("Ball").rigidbody.transform.position.z); ;
+                                   GameObject.FindWithTag ("Ball").rigidbody.transform.position.z);
 								GameObject.FindWithTag ("Ball").rigidbody.transform.localScale = new Vector3 (3.5f, 3.5f, 3.5f);
 				
 						}
@@ -655,7 +655,7 @@ public class Meniu : MonoBehaviour
 								int inaltime = 2;
 								GameObject.FindWithTag ("Ball").rigidbody.transform.position = new Vector3 (GameObject.FindWithTag ("Ball").rigidbody.transform.position.x, 
                                    inaltime, 
-                                   GameObject.FindWithTag ("Ball").rigidbody.transform.position.z); ;
+                                   GameObject.FindWithTag ("Ball").rigidbody.transform.position.z);
 								GameObject.FindWithTag ("Ball").rigidbody.transform.localScale = new Vector3 (4, 4, 4);
 				
 			
